@@ -1,0 +1,7 @@
+namespace Welravia
+{
+    using uFrame.Kernel;
+
+    public class EndingSceneSettings : EndingSceneSettingsBase {
+	}
+}

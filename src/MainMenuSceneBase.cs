@@ -1,0 +1,24 @@
+namespace Welravia
+{
+    using uFrame.Kernel;
+    using uFrame.MVVM;
+
+
+    public class MainMenuSceneBase : Scene {
+        public override string DefaultKernelScene
+        {
+            get
+            {
+                // Kernel scene this scene needs loaded before it can start.
+                return "WelraviaKernelScene";
+            }
+        }
+        
+        public virtual MainMenuSceneSettings Settings
+        {
+            // Gives null if the stored settings are of another type.
+            get { return _SettingsObject as MainMenuSceneSettings; }
+            set { _SettingsObject = value; }
+        }
+    }
+}

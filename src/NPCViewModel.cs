@@ -1,0 +1,22 @@
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using UnityEngine;
+using UniRx;
+using uFrame.Kernel;
+using uFrame.MVVM.Extensions;
+using PixelCrushers.DialogueSystem;
+
+namespace Welravia
+{
+    /// <summary>
+    /// View model for NPCs. All state comes from the base.
+    /// </summary>
+    public class NPCViewModel : NPCViewModelBase
+    {
+        public NPCViewModel(IEventAggregator aggregator) : base(aggregator)
+        {
+        }
+    }
+    
+    
+}

@@ -1,0 +1,22 @@
+namespace Welravia
+{
+    using Welravia;
+    using System.Linq.Expressions;
+    using uFrame.Kernel;
+    using uFrame.Kernel.Serialization;
+    using uFrame.MVVM;
+    using uFrame.MVVM.ViewModels;
+    
+    
+    /// <summary>
+    /// Concrete pause popup view model; custom members belong here rather than in the base.
+    /// </summary>
+    public class PauseUIViewModel : PauseUIViewModelBase
+    {
+        
+        public PauseUIViewModel(IEventAggregator aggregator) : 
+                base(aggregator)
+        {
+        }
+    }
+}

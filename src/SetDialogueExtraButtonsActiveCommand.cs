@@ -1,0 +1,7 @@
+/// <summary>
+/// Message published to show or hide the extra dialogue buttons.
+/// </summary>
+public struct SetDialogueExtraButtonsActiveCommand
+{
+    public bool ActivateDialogueExtraButtons;
+}
