@@ -25,7 +25,7 @@ namespace Welravia
                 {
                     // The key must be stored before Show, because OnActive reads it to pick which
                     // promotion view to display.
-                    _curPromotionGDEKey = a.PromotionGDEKey;
+                    _curPromotionGDEKey = a.PromotionGDEData.Key;
                     this.ExecuteShow();
                 })
                 .DisposeWith(this);
