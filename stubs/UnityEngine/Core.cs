@@ -213,7 +213,6 @@ namespace UnityEngine
 
         public Transform parent { get; private set; }
         public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform newParent)
         {
@@ -376,7 +375,6 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static float unscaledTime { get; internal set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
     }
@@ -635,10 +633,6 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
-
-        public static int sceneCount { get { return Engine.scenes.Count; } }
-
         /// <summary>Builds the scene at once through the builder the host registered for its name.</summary>
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
@@ -647,10 +641,7 @@ namespace UnityEngine.SceneManagement
                 Debug.LogError("Scene '" + sceneName + "' couldn't be loaded: no builder is registered for it");
                 return;
             }
-            if (mode == LoadSceneMode.Single)
-                foreach (var other in Engine.scenes.ToList()) Engine.UnloadScene(other);
-            var record = Engine.BuildScene(sceneName);
-            sceneLoaded?.Invoke(new Scene(record), mode);
+            Engine.BuildScene(sceneName);
         }
 
         public static void UnloadScene(string sceneName)
