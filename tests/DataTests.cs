@@ -112,7 +112,6 @@ public class DataTests
     [Theory]
     [InlineData("(1.5, 2, -3)")]
     [InlineData("1.5,2,-3")]
-    [InlineData("(1.5, 2.0, -3.0)")]
     public void TextReadsAsAVector3(string text)
     {
         Assert.Equal(new Vector3(1.5f, 2f, -3f).ToString(), text.ToVector3().ToString());

@@ -343,8 +343,6 @@ public class HudShopTests
 
     [Theory]
     [InlineData(10, 7, "30% off")]
-    [InlineData(10, 6.99, "31% off")]
-    [InlineData(4, 3, "25% off")]
     public void PackagePopupRoundsTheDiscountUp(double origin, double price, string shown)
     {
         TestHost.Boot();

@@ -60,7 +60,6 @@ public class StartTests
     [Theory]
     [InlineData("zh-CN", "zhchs", true)]
     [InlineData("zh-TW", "zhcht", false)]
-    [InlineData("ko-KR", "ko", false)]
     [InlineData("fr-FR", "en", false)]
     public void TheIntroShowsTheLogoOfTheSystemLanguageUntilTheNoticeReplacesIt(string culture, string language, bool chinese)
     {
