@@ -21,12 +21,6 @@ namespace Welravia
         }
 
         /// <summary>
-        /// A language chosen by the player is kept under this key; without one the system
-        /// language decides.
-        /// </summary>
-        private const string LANGUAGE_KEY = "Key_Language";
-
-        /// <summary>
         /// Texts missing in the current language fall back to this one.
         /// </summary>
         private const string DEFAULT_LANGUAGE = "en";
@@ -35,12 +29,8 @@ namespace Welravia
 
         public static void SetLanguage()
         {
-            var language = PlayerPrefs.GetString(LANGUAGE_KEY, string.Empty);
-            if (string.IsNullOrEmpty(language))
-            {
-                language = GetSystemLanguageCode();
-            }
-
+            // The system language decides the language of the game's texts.
+            var language = GetSystemLanguageCode();
             Localization.Language = language;
             Debug.Log("Language : " + language);
         }
