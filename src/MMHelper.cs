@@ -11,20 +11,14 @@ namespace Welravia
     public class MMHelper : AutoSingletonManager<MMHelper>
     {
         /// <summary>
-        /// The answer of the connection check. No network is asked here: the game counts as
-        /// connected unless this is set to false (a test can do so).
-        /// </summary>
-        public static bool IsInternetConnected = true;
-
-        /// <summary>
-        /// Checks the connection over one frame, then runs onConnected when connected, otherwise
-        /// onFailed (which may be null).
+        /// Asks the device for a network after one frame, then runs onConnected when it has one,
+        /// otherwise onFailed (which may be null).
         /// </summary>
         public IEnumerator ValidateInternetConnect(Action onConnected, Action onFailed = null)
         {
             yield return null;
 
-            if (IsInternetConnected)
+            if (Application.internetReachability != NetworkReachability.NotReachable)
             {
                 onConnected();
             }

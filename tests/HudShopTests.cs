@@ -81,7 +81,6 @@ public class HudShopTests
     public void AdsHudShowsThenAClickWatchesAnAdForItsReward()
     {
         TestHost.Boot();
-        MMHelper.IsInternetConnected = true;
         var hud = AdsHud(out var button, out var time);
         Assert.True(hud.uiContainer.activeSelf);
         Assert.True(button.interactable);
@@ -114,29 +113,25 @@ public class HudShopTests
     public void AdsHudFailuresGiveNothingAndReEnableTheButton(string failing)
     {
         TestHost.Boot();
-        MMHelper.IsInternetConnected = failing != "click";
-        try
+        if (failing == "click") Engine.InternetReachability = NetworkReachability.NotReachable;
+        AdsHud(out var button, out var time);
+        button.onClick.Invoke();
+        TestHost.Frames(1);
+        if (failing == "click")
         {
-            AdsHud(out var button, out var time);
-            button.onClick.Invoke();
-            TestHost.Frames(1);
-            if (failing == "click")
-            {
-                Assert.Null(Popup);
-                return;
-            }
-            MMHelper.IsInternetConnected = failing != "watch";
-            Advertisement.ShowsFail = failing == "ad";
-            var requests = Heard<RequestAdsCommand>();
-            Popup.ExecuteClickButton1();
-            TestHost.Frames(1);
-            Assert.Equal(failing == "ad" ? 1 : 0, requests.Count);
-            Assert.True(button.interactable);
-            Assert.Equal(0, Silver);
-            Assert.Equal(DateTime.MinValue, EncryptedStorage.GetDateTime("Key_LastWatchAdsDate"));
-            Assert.False(time.gameObject.activeSelf);
+            Assert.Null(Popup);
+            return;
         }
-        finally { MMHelper.IsInternetConnected = true; }
+        if (failing == "watch") Engine.InternetReachability = NetworkReachability.NotReachable;
+        Advertisement.ShowsFail = failing == "ad";
+        var requests = Heard<RequestAdsCommand>();
+        Popup.ExecuteClickButton1();
+        TestHost.Frames(1);
+        Assert.Equal(failing == "ad" ? 1 : 0, requests.Count);
+        Assert.True(button.interactable);
+        Assert.Equal(0, Silver);
+        Assert.Equal(DateTime.MinValue, EncryptedStorage.GetDateTime("Key_LastWatchAdsDate"));
+        Assert.False(time.gameObject.activeSelf);
     }
 
     [Fact]
@@ -222,6 +217,17 @@ public class HudShopTests
         Assert.True(command == null);
     }
 
+    [Fact]
+    public void FieldAdsAppearAtAPositionTheLevelLacksLogsAndTheGameGoesOn()
+    {
+        TestHost.Boot();
+        LoadFieldAdsLevel();
+        Sequencer<SequencerCommandFieldAdsAppear>("P9");
+        TestHost.Frames(2);
+        Assert.Contains("Exception: System.NullReferenceException", TestHost.Log.ToString());
+        Assert.False(MMTools.GetObject(ObjectType.Item, "FieldAds").activeSelf);
+    }
+
     [Theory]
     [InlineData("watch")]
     [InlineData("close")]
@@ -233,34 +239,30 @@ public class HudShopTests
         LoadFieldAdsLevel();
         var ads = MMTools.GetObject(ObjectType.Item, "FieldAds");
         ads.SetActive(true);
-        MMHelper.IsInternetConnected = outcome != "no connection";
+        if (outcome == "no connection") Engine.InternetReachability = NetworkReachability.NotReachable;
         Advertisement.ShowsFail = outcome == "ad fails";
-        try
+        var requests = Heard<RequestAdsCommand>();
+        var command = Sequencer<SequencerCommandShowFieldAdsPopup>();
+        TestHost.Frames(2);
+        if (outcome == "no connection")
         {
-            var requests = Heard<RequestAdsCommand>();
-            var command = Sequencer<SequencerCommandShowFieldAdsPopup>();
-            TestHost.Frames(2);
-            if (outcome == "no connection")
-            {
-                Assert.Null(Popup);
-                return;
-            }
-            var popup = Popup;
-            Assert.Equal("Special Ad", popup.Header);
-            Assert.Equal("Reward: 5 Silver Crowns", popup.Footer1);
-            if (outcome == "close") popup.ExecuteClickButton2();
-            else popup.ExecuteClickButton1();
-            TestHost.Frames(1);
-
-            Assert.True(command == null);
-            Assert.Equal(outcome == "close" ? 0 : 1, requests.Count);
-            if (requests.Count == 1) Assert.Equal(AdsType.Field, requests[0].AdsType);
-            var watched = outcome == "watch";
-            Assert.Equal(watched ? 5 : 0, Silver);
-            Assert.Equal(watched, EncryptedStorage.GetDateTime("Key_LastWatchFieldAdsDate") != DateTime.MinValue);
-            Assert.Equal(!watched, ads.activeSelf);
+            Assert.Null(Popup);
+            return;
         }
-        finally { MMHelper.IsInternetConnected = true; }
+        var popup = Popup;
+        Assert.Equal("Special Ad", popup.Header);
+        Assert.Equal("Reward: 5 Silver Crowns", popup.Footer1);
+        if (outcome == "close") popup.ExecuteClickButton2();
+        else popup.ExecuteClickButton1();
+        TestHost.Frames(1);
+
+        Assert.True(command == null);
+        Assert.Equal(outcome == "close" ? 0 : 1, requests.Count);
+        if (requests.Count == 1) Assert.Equal(AdsType.Field, requests[0].AdsType);
+        var watched = outcome == "watch";
+        Assert.Equal(watched ? 5 : 0, Silver);
+        Assert.Equal(watched, EncryptedStorage.GetDateTime("Key_LastWatchFieldAdsDate") != DateTime.MinValue);
+        Assert.Equal(!watched, ads.activeSelf);
     }
 
     [Fact]

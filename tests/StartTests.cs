@@ -84,7 +84,7 @@ public class StartTests
     }
 
     [Fact]
-    public void ATransitionToALevelHandsOverItsSettingsAndTheLevelHidesItsField()
+    public void ATransitionToALevelHandsOverItsSettingsAndShowsItsField()
     {
         TestHost.Boot();
         var settings = new LevelSceneSettings { prevSceneName = "MainMenuScene" };
@@ -98,15 +98,16 @@ public class StartTests
         Assert.Equal("Level_02", level.sceneName);
         Assert.Equal("02", level.levelName);
         Assert.Equal("Level_02", level.levelField.scene.name);
-        Assert.False(level.levelField.activeSelf);
+        Assert.True(level.levelField.activeSelf);
         Assert.True(level.CompareTag("LevelScene"));
 
-        // A level without a Field says so.
+        // A level without a Field says so, and its loader goes on.
         Engine.RegisterScene("Level_03", () => new GameObject("LevelScene").AddComponent<LevelScene>());
         TestHost.Publish(new SceneTransitionCommand { UnloadSceneName = "Level_02", LoadSceneName = "Level_03", SceneSettings = new LevelSceneSettings() });
         TestHost.Frames(1);
         Assert.False(TestHost.IsLoaded("Level_02"));
         Assert.Null(Object.FindObjectOfType<LevelScene>().levelField);
         Assert.Contains("Error: Should not occur!!. Make sure field exist.", TestHost.Log.ToString());
+        Assert.DoesNotContain("Exception", TestHost.Log.ToString());
     }
 }

@@ -30,16 +30,37 @@ public class WorldObjectTests
         get { return uFrameKernel.Container.Resolve<GameManagerViewModel>("GameManager"); }
     }
 
+    /// <summary>
+    /// Loads, by the game's command, a level whose Field holds an item, an NPC, two portals and an
+    /// event tile; gives the view model of the object with the name.
+    /// </summary>
+    static Func<string, BaseObjectViewModel> EnterLevel()
+    {
+        Engine.RegisterScene("Level_03", () =>
+        {
+            new GameObject("LevelScene").AddComponent<LevelScene>();
+            var field = new GameObject("Field");
+            HudShopTests.Add<BaseItemView>(field, "Item/FieldAds");
+            HudShopTests.Add<BaseNPCView>(field, "NPC/Poole");
+            HudShopTests.Add<BasePortalView>(field, "Portal/Portal_A_01_02");
+            HudShopTests.Add<BasePortalView>(field, "Portal/Portal_Map");
+            HudShopTests.Add<BaseEventTileView>(field, "Trigger/Tile");
+        });
+        TestHost.Publish(new SceneTransitionCommand { UnloadSceneName = "MainMenuScene", LoadSceneName = "Level_03", SceneSettings = new LevelSceneSettings() });
+        TestHost.Frames(1);
+        return name => (BaseObjectViewModel)GameObject.Find(name).GetComponent<ViewBase>().ViewModelObject;
+    }
+
     [Fact]
-    public void ObjectViewsSetUpTheirObjectsWhenBound()
+    public void ObjectsUnderALoadedLevelsFieldAreSetUp()
     {
         TestHost.Boot();
         DialogueLua.SetActorField("Player", "UsedGossipAutoIndex", "3");
-        var item = Place<BaseItemView, BaseItemViewModel>("FieldAds", m => m.ObjectStatus = (ObjectStatus)9);
-        var npc = Place<BaseNPCView, BaseNPCViewModel>("Poole", m => m.ObjectStatus = (ObjectStatus)9);
-        var inner = Place<BasePortalView, BasePortalViewModel>("Portal_A_01_02", m => m.ObjectStatus = (ObjectStatus)9);
-        var map = Place<BasePortalView, BasePortalViewModel>("Portal_Map");
-        var tile = Place<BaseEventTileView, BaseEventTileViewModel>("Tile", m => m.ObjectType = ObjectType.Portal);
+        var model = EnterLevel();
+        var item = model("FieldAds");
+        var npc = (BaseNPCViewModel)model("Poole");
+        var inner = (BasePortalViewModel)model("Portal_A_01_02");
+        var map = (BasePortalViewModel)model("Portal_Map");
         var player = Place<BasePlayerView, BasePlayerViewModel>("Player", m => m.CharacterType = (FellowName)9);
         TestHost.Frames(1);
 
@@ -51,7 +72,7 @@ public class WorldObjectTests
         Assert.Equal(PortalType.Map, map.Type);
         Assert.Empty(map.NextLevelCollections);
         Assert.Equal(new[] { "Portal_A_01_02", "Portal_Map" }, GameManager.PortalCollection.Select(g => g.name));
-        Assert.Equal(ObjectType.Trigger, tile.ObjectType);
+        Assert.Equal(new object[] { "Tile", ObjectType.Trigger }, new object[] { model("Tile").Name, model("Tile").ObjectType });
         Assert.Equal(FellowName.Utterson, player.CharacterType);
         Assert.Equal("", DialogueLua.GetActorField("Player", "UsedGossipAutoIndex").AsString);
     }

@@ -41,11 +41,21 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The device's network; reachable unless the host says otherwise (Engine.InternetReachability).</summary>
+        public static NetworkReachability internetReachability => Engine.InternetReachability;
+
         /// <summary>Priority of background loading threads (nothing loads in the background here).</summary>
         public static ThreadPriority backgroundLoadingPriority { get; } = ThreadPriority.Normal;
 
         private static AssemblyName EntryName() =>
             (Assembly.GetEntryAssembly() ?? typeof(Application).Assembly).GetName();
+    }
+
+    public enum NetworkReachability
+    {
+        NotReachable,
+        ReachableViaCarrierDataNetwork,
+        ReachableViaLocalAreaNetwork,
     }
 
     public enum SystemLanguage

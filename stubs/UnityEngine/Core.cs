@@ -354,7 +354,11 @@ namespace UnityEngine
             while (stack.Count > 0)
             {
                 var top = stack.Peek();
-                if (!top.MoveNext()) { stack.Pop(); continue; }
+                bool moved;
+                // As the engine does, an exception is logged and ends this coroutine only.
+                try { moved = top.MoveNext(); }
+                catch (Exception e) { Debug.LogException(e); done = true; return; }
+                if (!moved) { stack.Pop(); continue; }
                 var yielded = top.Current;
                 var nested = yielded as IEnumerator;
                 if (nested != null) { stack.Push(nested); continue; }
@@ -453,6 +457,9 @@ namespace UnityEngine
         static SceneRecord building;
 
         internal static bool Building { get { return building != null; } }
+
+        /// <summary>What Application.internetReachability answers; only a test's own call changes it.</summary>
+        public static NetworkReachability InternetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
         /// <summary>Where a new object goes: the scene being built, else the first loaded scene.</summary>
         internal static SceneRecord TargetScene
@@ -609,6 +616,7 @@ namespace UnityEngine
             Time.time = Time.unscaledTime = Time.deltaTime = 0;
             Time.timeScale = 1f;
             Time.frameCount = 0;
+            InternetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Debug.logger.logEnabled = true;
         }
     }
