@@ -43,6 +43,25 @@ namespace Welravia
 
 		#endregion
 		#endregion
+		private bool _isBound;
+
+		/// <summary>
+		/// The panel is shown when it is bound, so OnActive runs then.
+		/// </summary>
+		public override void Bind()
+		{
+			base.Bind();
+			_isBound = true;
+			OnActive();
+		}
+
+		/// <summary>
+		/// Each later showing of the bound panel runs OnActive again.
+		/// </summary>
+		private void OnEnable()
+		{
+			if (_isBound) OnActive();
+		}
 		#region Hooks
 		/// <summary>
 		/// Empty by default; called when the panel is shown.

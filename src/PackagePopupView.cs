@@ -88,8 +88,7 @@ namespace Welravia
             decimal currentPrice = IAPHelper.GetProduct(_storeProductGDEData.storeProductID).metadata.localizedPrice;
 
             // The rate is rounded up to a whole percent. For example, an origin price of 10 and a
-            // current price of 7 give 30, and a current price of 6.99 gives 31. The prices stay
-            // decimal: in float, 10 and 7 come to 30.000002 and would round up to 31.
+            // current price of 7 give 30, and a current price of 6.99 gives 31.
             int discountPrice = (int)System.Math.Ceiling((1m - currentPrice / originPrice) * 100m);
             _discountRateText.text = string.Format(ResourceManager.GetLocalizedText(GDEItemKeys.Game_LocalizedText_Local_Promotion_AdditionalDiscount), discountPrice);
         }

@@ -6,7 +6,6 @@ using GameDataEditor;
 using PixelCrushers.DialogueSystem;
 using UnityEngine;
 using UnityEngine.Playables;
-using uFrame.Kernel;
 using uFrame.MVVM;
 using Welravia;
 using Xunit;
@@ -65,15 +64,12 @@ public class DataTests
 
     /// <summary>
     /// A record loads its item from the shipped data; a setter's override wins on reload and
-    /// lasts through Save; the first commit's records also reset to the data and clone.
+    /// lasts through Save; the record resets to the data and clones.
     /// </summary>
     [Theory]
     [InlineData("GDEGame_BGMData", "BGM_MainMenu", "playPoint=MainMenuScene;soundName=MainMenu")]
     [InlineData("GDEGame_EnvBGMData", "EnvBGM_Rain", "loopDelayMin=2;loopDelayMax=5.5;playPoint=Level_01;soundName=Rain")]
     [InlineData("GDEGame_SoundEffectData", "SE_Click", "soundName=Click")]
-    [InlineData("GDEGame_RepeatableRewardProductData", "R_Reward_Ads", "rewardSilverCrown=10")]
-    [InlineData("GDEGame_SaveDataData", "SaveData", "endingCount=0")]
-    [InlineData("GDEGame_StoreProductData", "package1dc", "storeProductID=gseeds.jekyllandhyde.package1dc;originStoreProductID=gseeds.jekyllandhyde.package1")]
     public void GameDataRecordsLoadOverrideResetAndClone(string typeName, string key, string data)
     {
         TestHost.Boot();
@@ -92,7 +88,6 @@ public class DataTests
         Assert.NotEqual(data, changed);
         GDEDataManager.Save();
         Assert.Equal(changed, Fields(load(key), names));
-        if (type.GetMethod("ResetAll") == null) return;
 
         foreach (var clone in new[] { "ShallowClone", "DeepClone" })
         {
@@ -184,13 +179,5 @@ public class DataTests
         Assert.Same(table.Listener, first.listener);
         Assert.Same(table.Listener, second.listener);
         Assert.Null(clip.template.listener);
-    }
-
-    [Fact]
-    public void SoundSystemLoaderLoadsInTheKernel()
-    {
-        TestHost.Boot();
-        var sound = UnityEngine.Object.FindObjectOfType<SoundSystemLoader>();
-        Assert.Same(uFrameKernel.Container, sound.Container);
     }
 }

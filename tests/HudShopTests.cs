@@ -14,7 +14,7 @@ using UnityEngine.UI;
 using Welravia;
 using Xunit;
 
-/// <summary>Issue 6: the ads HUD, field ads, the shop and promotion popups, the HUD views.</summary>
+/// <summary>The ads HUD, field ads, the shop and promotion popups, the HUD views.</summary>
 public class HudShopTests
 {
     /// <summary>Makes (or finds) the object at path under parent, each part a child.</summary>

@@ -15,7 +15,7 @@ using Welravia;
 using Xunit;
 using static HudShopTests;
 
-/// <summary>Issue 6: the options popup, the sharing button and the debug panels.</summary>
+/// <summary>The options popup, the sharing button and the debug panels.</summary>
 public class OptionsDebugTests
 {
     const string Box = "Panel/PnlBackgroundBox/";
@@ -159,18 +159,39 @@ public class OptionsDebugTests
         Assert.Equal(new[] { "save", "load" }, order);
     }
 
-    [Fact]
-    public void ConvenienceSavesOnlyWholeEndingCountsAndTogglesTheLog()
+    /// <summary>The convenience panel, counting its showings.</summary>
+    class CountedConvenience : ConvenienceDebugUIView
     {
-        TestHost.Boot();
-        var view = Convenience();
+        public int Showings;
+        public override void OnActive() { base.OnActive(); Showings++; }
+    }
+
+    [Fact]
+    public void ConvenienceShowsTheSavedEndingCountSavesOnlyWholeOnesAndTogglesTheLog()
+    {
+        TestHost.Reset();
+        Engine.RegisterPrefab("Debug/DebugUICanvas", () =>
+        {
+            var canvas = new GameObject("DebugUICanvas");
+            var panel = Add<CountedConvenience>(canvas, "Convenience");
+            panel.allIAPEventUnlockButton = Add<Button>(panel.gameObject, "Unlock");
+            panel.completeAllEventButton = Add<Button>(panel.gameObject, "Complete");
+            panel.endingCountInputField = Add<InputField>(panel.gameObject, "EndingCount");
+            panel.showLogToggle = Add<Toggle>(panel.gameObject, "ShowLog");
+            return canvas;
+        });
+        Assert.True(GameHost.Start(300));
+        var view = UnityEngine.Object.FindObjectOfType<CountedConvenience>();
+        Assert.Equal(new object[] { "0", 1 }, new object[] { view.endingCountInputField.text, view.Showings });
+
         view.endingCountInputField.onEndEdit.Invoke("3");
         view.endingCountInputField.onEndEdit.Invoke("three");
         view.endingCountInputField.onEndEdit.Invoke("2.5");
         Assert.Equal(3, new GDEGame_SaveDataData(GDEItemKeys.Game_SaveData_SaveData).endingCount);
-        view.endingCountInputField.text = "";
-        view.OnActive();
-        Assert.Equal("3", view.endingCountInputField.text);
+        new GDEGame_SaveDataData(GDEItemKeys.Game_SaveData_SaveData).endingCount = 5;
+        view.gameObject.SetActive(false);
+        view.gameObject.SetActive(true);
+        Assert.Equal(new object[] { "5", 2 }, new object[] { view.endingCountInputField.text, view.Showings });
 
         view.showLogToggle.isOn = false;
         Debug.Log("hidden line");

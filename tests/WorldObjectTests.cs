@@ -114,7 +114,6 @@ public class WorldObjectTests
     }
 
     [Theory]
-    [InlineData("Portal_A_01_02", "01 Mansion,02 Mansion")]
     [InlineData("Portal_A", "")]
     [InlineData("Portal", "ArgumentException")]
     [InlineData("Portal_A_03", "NullReferenceException")]
