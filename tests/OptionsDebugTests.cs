@@ -114,15 +114,18 @@ public class OptionsDebugTests
         Assert.False(container.activeSelf);
     }
 
+    /// <summary>Gives the convenience panel its controls, as its scene does.</summary>
+    static void Controls(ConvenienceDebugUIView v)
+    {
+        v.allIAPEventUnlockButton = Add<Button>(v.gameObject, "Unlock");
+        v.completeAllEventButton = Add<Button>(v.gameObject, "Complete");
+        v.endingCountInputField = Add<InputField>(v.gameObject, "EndingCount");
+        v.showLogToggle = Add<Toggle>(v.gameObject, "ShowLog");
+    }
+
     static ConvenienceDebugUIView Convenience()
     {
-        var view = View<ConvenienceDebugUIView>("ConvenienceDebugUI", v =>
-        {
-            v.allIAPEventUnlockButton = Add<Button>(v.gameObject, "Unlock");
-            v.completeAllEventButton = Add<Button>(v.gameObject, "Complete");
-            v.endingCountInputField = Add<InputField>(v.gameObject, "EndingCount");
-            v.showLogToggle = Add<Toggle>(v.gameObject, "ShowLog");
-        });
+        var view = View<ConvenienceDebugUIView>("ConvenienceDebugUI", Controls);
         TestHost.Frames(2);
         return view;
     }
@@ -173,11 +176,7 @@ public class OptionsDebugTests
         Engine.RegisterPrefab("Debug/DebugUICanvas", () =>
         {
             var canvas = new GameObject("DebugUICanvas");
-            var panel = Add<CountedConvenience>(canvas, "Convenience");
-            panel.allIAPEventUnlockButton = Add<Button>(panel.gameObject, "Unlock");
-            panel.completeAllEventButton = Add<Button>(panel.gameObject, "Complete");
-            panel.endingCountInputField = Add<InputField>(panel.gameObject, "EndingCount");
-            panel.showLogToggle = Add<Toggle>(panel.gameObject, "ShowLog");
+            Controls(Add<CountedConvenience>(canvas, "Convenience"));
             return canvas;
         });
         Assert.True(GameHost.Start(300));
