@@ -154,9 +154,10 @@ namespace Welravia
         public void Deserialize(string json)
         {
             var jsonObject = uFrame.Json.JSON.Parse(json);
-            // TutorialOpenType is read without a null check; when the key is missing, AsInt gives
-            // the library's default.
-            this.TutorialOpenType = ((Welravia.TutorialOpenType)jsonObject["TutorialOpenType"].AsInt);
+            if ((jsonObject["TutorialOpenType"] != null))
+            {
+                this.TutorialOpenType = ((Welravia.TutorialOpenType)jsonObject["TutorialOpenType"].AsInt);
+            }
             if ((jsonObject["Category"] != null))
             {
                 this.Category = jsonObject["Category"].AsString;

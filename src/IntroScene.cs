@@ -181,6 +181,7 @@ namespace Welravia
 			// Skips creation if a root-level canvas already exists, so it is never duplicated.
 			if (Debug.isDebugBuild && GameObject.Find("/DebugUICanvas") == null) {
 				var debugUI = Instantiate( Resources.Load<GameObject>("Debug/DebugUICanvas"));
+				debugUI.name = "DebugUICanvas";
 				// Kept alive so the debug canvas persists across scenes.
 				DontDestroyOnLoad(debugUI);
 			}

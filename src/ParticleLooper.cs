@@ -19,8 +19,10 @@ public class ParticleLooper : MonoBehaviour
     {
         if (_particle != null)
         {
-            // Calling Play again starts a second loop and loses the handle to the first, which
-            // Stop can then no longer end.
+            if (loopCoroutine != null)
+            {
+                StopCoroutine(loopCoroutine);
+            }
             loopCoroutine = StartCoroutine(Loop());
         }
         else

@@ -101,8 +101,10 @@ public struct SceneTransitionCommand : IJSonSerializable	{
 		{
 			IsFadeOut = jsonNode["IsFadeOut"].AsBool;
 		}
-		// Read without a presence check, so a missing key takes the AsInt default.
-		LoadingType = (LoadingType)jsonNode["LoadingType"].AsInt;
+		if (jsonNode["LoadingType"] != null)
+		{
+			LoadingType = (LoadingType)jsonNode["LoadingType"].AsInt;
+		}
 		if (jsonNode["UnloadSceneName"] != null)
 		{
 			UnloadSceneName = jsonNode["UnloadSceneName"].AsString;

@@ -41,9 +41,10 @@ namespace Welravia
         {
             var jsonNode = JSON.Parse(json);
 
-            // The category is assigned without a presence check, while Time keeps its old value
-            // when its key is missing.
-            Category = (MinigameCategory)jsonNode["Category"].AsInt;
+            if (jsonNode["Category"] != null)
+            {
+                Category = (MinigameCategory)jsonNode["Category"].AsInt;
+            }
 
             if (jsonNode["Time"] != null)
             {

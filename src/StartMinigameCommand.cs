@@ -77,9 +77,10 @@ namespace Welravia
                 Goal = jsonNode["Goal"].AsInt;
             }
 
-            // Unlike the other fields, the category is read without a presence check, so whatever
-            // the JSON library returns for a missing key is cast straight into the enum.
-            MinigameCategory = (MinigameCategory)jsonNode["MinigameCategory"].AsInt;
+            if (jsonNode["MinigameCategory"] != null)
+            {
+                MinigameCategory = (MinigameCategory)jsonNode["MinigameCategory"].AsInt;
+            }
 
             if (jsonNode["Timer"] != null)
             {

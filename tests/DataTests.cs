@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using GameDataEditor;
@@ -24,13 +23,11 @@ public class DataTests
 
     /// <summary>
     /// Every command and event with Serialize and Deserialize: a filled message read into a new
-    /// one gives back each written value; an empty JSON object keeps each value, except the
-    /// enums the code reads without a check, which take the enum's default.
+    /// one gives back each written value; an empty JSON object keeps each value.
     /// </summary>
     [Fact]
     public void MessagesRoundTripThroughJson()
     {
-        var uncheckedEnums = new List<string>();
         var messages = typeof(SceneTransitionCommand).Assembly.GetTypes()
             .Where(t => typeof(IJSonSerializable).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface).ToList();
         foreach (var type in messages)
@@ -47,14 +44,8 @@ public class DataTests
             foreach (var p in written) Assert.Equal(p.GetValue(filled), p.GetValue(read));
 
             read.Deserialize("{}");
-            foreach (var p in written.Where(p => !Equals(p.GetValue(filled), p.GetValue(read))))
-            {
-                Assert.Equal(Activator.CreateInstance(p.PropertyType), p.GetValue(read));
-                uncheckedEnums.Add(type.Name + "." + p.Name);
-            }
+            foreach (var p in written) Assert.Equal(p.GetValue(filled), p.GetValue(read));
         }
-        Assert.Equal(new[] { "OpenTutorialCommand.TutorialOpenType", "SceneTransitionCommand.LoadingType",
-            "SetMinigameTimerCommand.Category", "StartMinigameCommand.MinigameCategory" }, uncheckedEnums.OrderBy(n => n, StringComparer.Ordinal));
     }
 
     static string Fields(object record, string[] names)

@@ -53,7 +53,7 @@ public class StartTests
         Assert.Equal(15, pooled.Count(g => g.name == "NPC(Clone)"));
         Assert.Equal(16, pooled.Count);
         Assert.All(pooled, g => Assert.False(g.activeSelf));
-        Assert.Equal(1, Named("DebugUICanvas(Clone)"));
+        Assert.Equal(1, Named("DebugUICanvas"));
         Assert.NotNull(GameObject.Find("/DontDestroyObject"));
     }
 
