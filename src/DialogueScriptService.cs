@@ -1,4 +1,3 @@
-using Strangeio.Framework;
 using System.Collections.Generic;
 using Welravia;
 using UnityEngine;
@@ -8,7 +7,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.Serialization;
 using PixelCrushers.DialogueSystem;
-using LuaInterpreter;
 
 namespace Welravia
 {

@@ -1,4 +1,3 @@
-using Strangeio.Framework;
 using Welravia;
 using UnityEngine;
 using uFrame;

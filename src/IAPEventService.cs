@@ -1,4 +1,3 @@
-using Strangeio.Framework;
 using System.Text;
 using Welravia;
 using UnityEngine;
