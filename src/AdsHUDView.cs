@@ -235,8 +235,7 @@ namespace Welravia
         {
             GDEGame_RepeatableRewardProductData adsRewardData = new GDEGame_RepeatableRewardProductData(GDEItemKeys.Game_RepeatableRewardProduct_R_Reward_Ads);
 
-            int rewardSilver = adsRewardData.rewardSilverCrown;
-            EncryptedStorage.IncreaseCurrency(EncryptedStorage.CurrencyType.SILVER, rewardSilver);
+            EncryptedStorage.IncreaseCurrency(EncryptedStorage.CurrencyType.SILVER, adsRewardData.rewardSilverCrown);
             // This must be written before the timer restarts, because UpdateAdsWaitingTimer reads
             // this stored time to begin the new wait.
             EncryptedStorage.SetDateTime("Key_LastWatchAdsDate", DateTime.Now);

@@ -10,7 +10,6 @@ using uFrame.Extensions;
 using uFrame.Attributes;
 using uFrame.ECS;
 using System;
-using System.Linq;
 using UnityEngine.VR.WSA;
 using UniRx;
 using PixelCrushers.DialogueSystem;
@@ -54,7 +53,7 @@ namespace Welravia
 
             // Null objects are skipped. The Contains check keeps one entry per object when setup
             // runs more than once.
-            if (go != null && GameManager.ItemCollection.Contains(go) == false)
+            if (go != null && !GameManager.ItemCollection.Contains(go))
             {
                 GameManager.ItemCollection.Add(go);
             }

@@ -27,11 +27,11 @@ namespace Welravia
             // subscription is tied to the view model, so it ends when the view model is disposed.
             this.OnEvent<SetPlayerCharacterTypeCommand>().Subscribe(command =>
             {
-                var sender = viewModel as BasePlayerViewModel;
+                var basePlayer = viewModel as BasePlayerViewModel;
 
-                sender.Execute(command);
+                basePlayer.Execute(command);
 
-            }).DisposeWith(viewModel as BasePlayerViewModel);
+            }).DisposeWith(viewModel);
         }
         public override void SetupObject(BaseObjectViewModel baseObject, GameObject go)
         {

@@ -11,7 +11,6 @@ using uFrame.Extensions;
 using uFrame.Attributes;
 using uFrame.ECS;
 using System;
-using System.Linq;
 using UnityEngine.VR.WSA;
 using UniRx;
 using PixelCrushers.DialogueSystem;
@@ -55,8 +54,7 @@ namespace Welravia
             Debug.Log("SetupNextLevel");
             // The name is split on '_'. For example, "Portal_A_Lab_Hall" gives the parts Portal,
             // A, Lab and Hall.
-            string[] nextLevels = basePortal.Name.Split('_');
-            List<string> nextLevelList = new List<string>(nextLevels);
+            List<string> nextLevelList = new List<string>(basePortal.Name.Split('_'));
 
             // The first two parts are dropped and the rest are level names, so the example above
             // yields Lab and Hall. A name with fewer than two parts throws here.

@@ -2,8 +2,6 @@ using Welravia;
 using uFrame.Kernel;
 using uFrame.IOC;
 using uFrame.MVVM.Commands;
-using Welravia;
-using Welravia;
 using uFrame.MVVM.Services;
 using uFrame.Serialization;
 using uFrame.Serialization.Surrogates;
@@ -15,7 +13,6 @@ using UniRx;
 using uFrame.MVVM.Converters;
 using uFrame.MVVM.Views;
 using uFrame.Entities;
-using uFrame.Kernel;
 namespace Welravia
 {	
 	/// <summary>

@@ -90,10 +90,9 @@ namespace Welravia
         private void OnCompleteAllQuestButtonClicked()
         {
             UnityEngine.Debug.Log("BuildEventInOrderOfGameDict");
-            var list = new System.Collections.Generic.List<PixelCrushers.DialogueSystem.Item>();
             // Matches by substring, so any item whose name merely contains one of these words is
             // also marked complete.
-            list = PixelCrushers.DialogueSystem.DialogueManager.MasterDatabase.items.FindAll(Item => Item.Name.Contains("Quest") || Item.Name.Contains("LevelChange") || Item.Name.Contains("Minigame") || Item.Name.Contains("Direction"));
+            var list = PixelCrushers.DialogueSystem.DialogueManager.MasterDatabase.items.FindAll(Item => Item.Name.Contains("Quest") || Item.Name.Contains("LevelChange") || Item.Name.Contains("Minigame") || Item.Name.Contains("Direction"));
 
             // Marks every entry of each matched event as completed at least once, e.g. EntrySize 3
             // gives the list "1,2,3".

@@ -187,38 +187,38 @@ get
         public override void Bind()
         {
             base.Bind();
-            if ((_BindSelectLuaConsole == true))
+            if (_BindSelectLuaConsole)
             {
                 this.BindButtonToCommand(_SelectLuaConsoleButton, DebugUIRoot.SelectLuaConsole);
             }
-            if ((_BindSelectSequenceConsole == true))
+            if (_BindSelectSequenceConsole)
             {
                 this.BindButtonToCommand(_SelectSequenceConsoleButton, DebugUIRoot.SelectSequenceConsole);
             }
-            if ((_BindSelectConvenience == true))
+            if (_BindSelectConvenience)
             {
                 this.BindButtonToCommand(_SelectConvenienceButton, DebugUIRoot.SelectConvenience);
             }
-            if ((_BindSelectDashBoard == true))
+            if (_BindSelectDashBoard)
             {
                 this.BindButtonToCommand(_SelectDashBoardButton, DebugUIRoot.SelectDashBoard);
             }
-            if ((_BindSelectData == true))
+            if (_BindSelectData)
             {
                 this.BindButtonToCommand(_SelectDataButton, DebugUIRoot.SelectData);
             }
-            if ((_BindSelectDialogue == true))
+            if (_BindSelectDialogue)
             {
                 this.BindButtonToCommand(_SelectDialogueButton, DebugUIRoot.SelectDialogue);
             }
-            if ((_BindCollections == true))
+            if (_BindCollections)
             {
                 // The view collection binding receives the three virtual hooks below. Overriding
                 // them changes how each debug panel's view is created, added and removed without
                 // touching Bind.
                 this.BindToViewCollection(DebugUIRoot.Collections, CollectionsCreateView, CollectionsAdded, CollectionsRemoved, _CollectionsParent, _CollectionsViewFirst);
             }
-            if ((_BindSelectLevelSelection == true))
+            if (_BindSelectLevelSelection)
             {
                 this.BindButtonToCommand(_SelectLevelSelectionButton, DebugUIRoot.SelectLevelSelection);
             }
@@ -364,9 +364,9 @@ namespace uFrame.MVVM.Attributes
         /// The constructor argument becomes Name, the toggle group that links a _Bind flag to the
         /// fields tagged with the same UFGroup name, for example "SelectData".
         /// </summary>
-        public UFToggleGroup(string checkers)
+        public UFToggleGroup(string name)
         {
-            Name = checkers;
+            Name = name;
         }
         
         public string Name { get; set; }
@@ -386,9 +386,9 @@ namespace uFrame.MVVM.Attributes
         /// The constructor argument becomes Name. Fields with matching names, such as
         /// _CollectionsViewFirst and _CollectionsParent under "Collections", are grouped together.
         /// </summary>
-        public UFGroup(string viewModelProperties)
+        public UFGroup(string name)
         {
-            Name = viewModelProperties;
+            Name = name;
         }
         
         public string Name { get; set; }

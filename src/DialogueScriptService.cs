@@ -44,7 +44,7 @@ namespace Welravia
         {
             // Only publishes when the quest is not yet unlocked, so replaying a dialogue does not
             // show the unlock popup again.
-            if (PixelCrushers.DialogueSystem.DialogueLua.GetQuestField(questMainName, "IsEventUnlocked").AsBool == false)
+            if (!PixelCrushers.DialogueSystem.DialogueLua.GetQuestField(questMainName, "IsEventUnlocked").AsBool)
             {
                 this.Publish(new UnlockIAPQuestEventCommand() { QuestMainName = questMainName });
             }

@@ -45,7 +45,7 @@ namespace Welravia
             // persist the same way.
             PixelCrushers.DialogueSystem.DialogueLua.SetQuestField(command.QuestMainName, "IsEventUnlocked", true);
 
-            if (command.ByDebugUI == false)
+            if (!command.ByDebugUI)
             {
                 var showPopupCommand = new ShowModalPopupCommand()
                 {

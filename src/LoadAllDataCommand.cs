@@ -14,8 +14,8 @@ namespace Welravia
         #region Serialization
 		
 		public string Serialize()	{
-			JSONClass itemData = new JSONClass();
-			return itemData.ToString();
+			JSONClass jsonClass = new JSONClass();
+			return jsonClass.ToString();
 		}
 		
 		public void Deserialize(string json) {

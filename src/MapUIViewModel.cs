@@ -110,7 +110,7 @@ namespace Welravia
             base.Read(stream);
             // Pieces are only restored in deep serialization; a shallow read leaves the current
             // collection as it is.
-            if ((stream.DeepSerialize == true))
+            if (stream.DeepSerialize)
             {
                 // The collection is cleared first so restored pieces replace the current ones
                 // instead of piling up as duplicates.
@@ -124,7 +124,7 @@ namespace Welravia
             base.Write(stream);
             // Shallow writes omit the pieces, so a shallow save followed by a deep load finds no
             // "MapPieceCollection" entry.
-            if ((stream.DeepSerialize == true))
+            if (stream.DeepSerialize)
             {
                 stream.SerializeArray<MapPieceViewModel>("MapPieceCollection", this.MapPieceCollection);
             }

@@ -112,12 +112,10 @@ namespace Welravia
             linearVolume = Mathf.Sqrt(Mathf.Sqrt(linearVolume)); //Perceived volume adjustment
 
             float outValue = -80f + linearVolume * 80f;
-            bool success = mixer.SetFloat(channelName, outValue);
 
-            if (!success)
+            if (!mixer.SetFloat(channelName, outValue))
             {
                 Debug.LogError("no such channalName or parameter controlled by other side");
-                return;
             }
         }
 
@@ -140,11 +138,11 @@ namespace Welravia
 
         private void SetSharingOnOffToToggle()
         {
-            var _isSharingOn = ObscuredPrefs.GetBool("Key_CaptureSharingOn", true);
+            var isSharingOn = ObscuredPrefs.GetBool("Key_CaptureSharingOn", true);
             // The saved sharing flag defaults to on. Setting the toggle afterwards can run its
             // handler, which publishes and saves the same value again.
-            this.Publish(new SetSharingOnCommand() { isSharingOn = _isSharingOn });
-            _sharingOnOffToggle.isOn = _isSharingOn;
+            this.Publish(new SetSharingOnCommand() { isSharingOn = isSharingOn });
+            _sharingOnOffToggle.isOn = isSharingOn;
         }
     }
 }

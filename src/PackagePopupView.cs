@@ -89,8 +89,8 @@ namespace Welravia
 
             // The rate is rounded up to a whole percent. For example, an origin price of 10 and a
             // current price of 7 give 30, and a current price of 6.99 gives 31.
-            int discountPrice = (int)System.Math.Ceiling((1m - currentPrice / originPrice) * 100m);
-            _discountRateText.text = string.Format(ResourceManager.GetLocalizedText(GDEItemKeys.Game_LocalizedText_Local_Promotion_AdditionalDiscount), discountPrice);
+            int discountRate = (int)System.Math.Ceiling((1m - currentPrice / originPrice) * 100m);
+            _discountRateText.text = string.Format(ResourceManager.GetLocalizedText(GDEItemKeys.Game_LocalizedText_Local_Promotion_AdditionalDiscount), discountRate);
         }
 
         private void SetPrice()

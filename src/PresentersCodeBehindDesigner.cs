@@ -6,8 +6,6 @@ using System.Collections;
 using System.Linq;
 using System.Collections.Generic;
 using uFrame.MVVM.Commands;
-using Welravia;
-using Welravia;
 using uFrame.MVVM.Services;
 using uFrame.Serialization;
 using uFrame.Serialization.Surrogates;
@@ -19,7 +17,6 @@ using UniRx;
 using uFrame.MVVM.Converters;
 using uFrame.MVVM.Views;
 using uFrame.Entities;
-using uFrame.Kernel;
 namespace Welravia
 {
     

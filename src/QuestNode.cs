@@ -160,7 +160,7 @@ namespace Welravia
         {
             bool isCompletedAtLeastOnce = DialogueLua.GetQuestField(_questMainName, "IsCompletedAtLeastOnce").AsBool;
 
-            if (isCompletedAtLeastOnce == false && QuestLog.IsQuestUnassigned(_questMainName))
+            if (!isCompletedAtLeastOnce && QuestLog.IsQuestUnassigned(_questMainName))
             {
                 // The chain shows while the event is locked, and the coin and price show until
                 // purchase. Play shows only once an IAP event is both bought and unlocked, so a
@@ -209,8 +209,7 @@ namespace Welravia
             }
             else
             {
-                Lua.Result result = DialogueLua.GetQuestField(_questMainName, "IsCompletedAtLeastOnce");
-                if (result.AsBool)
+                if (DialogueLua.GetQuestField(_questMainName, "IsCompletedAtLeastOnce").AsBool)
                 {
                     // A completed quest can be revisited only after the first ending. Before that,
                     // the player gets an explanation popup instead.
@@ -261,7 +260,7 @@ namespace Welravia
                     }
                     else
                     {
-                        if (_isIAPEvent == true)
+                        if (_isIAPEvent)
                         {
                             uFrameKernel.EventAggregator.Publish(new ShowModalPopupCommand()
                             {
@@ -408,7 +407,6 @@ namespace Welravia
                 {
                     PredefinedPopupType = PredefinedPopupType.ShortageOfCurrency,
                 });
-                return;
             }
         }
 

@@ -100,7 +100,7 @@ namespace Welravia
         /// </summary>
         public virtual ViewBase KeywordBarCollectionCreateView ( ViewModel viewModel)
         {
-            return InstantiateView((ViewModel)viewModel);
+            return InstantiateView(viewModel);
         }
 
         public virtual void KeywordBarCollectionAdded ( ViewBase view)

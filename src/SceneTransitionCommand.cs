@@ -82,13 +82,13 @@ public struct SceneTransitionCommand : IJSonSerializable	{
 	#region Serialization
 	public string Serialize()
 	{
-		JSONClass itemData = new JSONClass();
-		itemData.Add("LoadSceneName", new JSONData(LoadSceneName));
-		itemData.Add("IsFadeOut", new JSONData(IsFadeOut));
+		JSONClass jsonClass = new JSONClass();
+		jsonClass.Add("LoadSceneName", new JSONData(LoadSceneName));
+		jsonClass.Add("IsFadeOut", new JSONData(IsFadeOut));
 		// Written as its integer value, so reordering the enum changes the saved meaning.
-		itemData.Add("LoadingType", new JSONData((int)LoadingType));
-		itemData.Add("UnloadSceneName", new JSONData(UnloadSceneName));
-		return itemData.ToString();
+		jsonClass.Add("LoadingType", new JSONData((int)LoadingType));
+		jsonClass.Add("UnloadSceneName", new JSONData(UnloadSceneName));
+		return jsonClass.ToString();
 	}
 	public void Deserialize(string json)
 	{

@@ -21,12 +21,10 @@ public static class StringExtension
 
 		string[] sArray = s.Split(',');
 
-		Vector3 result = new Vector3(
+		return new Vector3(
 			float.Parse(sArray[0]),
 			float.Parse(sArray[1]),
 			float.Parse(sArray[2]));
-
-		return result;
 	}
 	/// <summary>
 	/// Splits s on the delimiters, dropping empty pieces. Returns true only when key equals one of

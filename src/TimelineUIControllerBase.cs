@@ -86,7 +86,7 @@ namespace Welravia
         {
             // If the sender is not a TimelineUIViewModel, the as-cast yields null and RunTimeShift
             // receives a null view-model.
-            this.RunTimeShift((TimelineUIViewModel)(command.Sender as TimelineUIViewModel), command);
+            this.RunTimeShift(command.Sender as TimelineUIViewModel, command);
         }
         
         /// <summary>

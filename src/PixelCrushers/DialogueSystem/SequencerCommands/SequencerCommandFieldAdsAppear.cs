@@ -14,8 +14,7 @@ namespace PixelCrushers.DialogueSystem.SequencerCommands
             System.Random random = new System.Random((int)DateTime.Now.Ticks);
             // Upper bound is exclusive, so any parameter can be chosen; with no parameters this
             // yields 0 and GetParameter(0) is asked for a missing one.
-            int randomNumber = random.Next(0, Parameters.Length);
-            string posName = GetParameter(randomNumber);
+            string posName = GetParameter(random.Next(0, Parameters.Length));
 
             // Stop waits until the appear coroutine finishes.
             yield return StartCoroutine(MMHelper.Instance.Appear(ObjectType.Item, "FieldAds",

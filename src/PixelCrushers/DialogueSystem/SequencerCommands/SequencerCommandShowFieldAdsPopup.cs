@@ -45,15 +45,13 @@ namespace PixelCrushers.DialogueSystem.SequencerCommands
         {
             GDEGame_RepeatableRewardProductData data = new GDEGame_RepeatableRewardProductData(GDEItemKeys.Game_RepeatableRewardProduct_R_Reward_FieldAds);
 
-            int prizeSilverCrown = data.rewardSilverCrown;
-            EncryptedStorage.IncreaseCurrency(EncryptedStorage.CurrencyType.SILVER, prizeSilverCrown);
+            EncryptedStorage.IncreaseCurrency(EncryptedStorage.CurrencyType.SILVER, data.rewardSilverCrown);
 
             // Stores local device time, so later comparisons follow the device clock.
             EncryptedStorage.SetDateTime("Key_LastWatchFieldAdsDate", System.DateTime.Now);
 
             // Throws if no Item object named "FieldAds" exists or it has no BaseItemView.
-            BaseItemView itemView = MMTools.GetObject(ObjectType.Item, "FieldAds").GetComponent<BaseItemView>();
-            itemView.ResetObject();
+            MMTools.GetObject(ObjectType.Item, "FieldAds").GetComponent<BaseItemView>().ResetObject();
 
             Stop();
         }
