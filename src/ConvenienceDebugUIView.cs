@@ -143,7 +143,7 @@ namespace Welravia
     }
 
     /// <summary>
-    /// ViewModel Command Class for the ConvenienceDebugUIViewModel
+    /// Command class of the ConvenienceDebugUIView
     /// </summary>
     public struct UnlockIAPQuestEventCommand : uFrame.MVVM.IJSonSerializable
     {
@@ -208,7 +208,7 @@ namespace Welravia
     }
 
     /// <summary>
-    /// ViewModel Command Class for the ConvenienceDebugUIViewModel
+    /// Command class of the ConvenienceDebugUIView
     /// </summary>
     public struct SaveGameDataCommand : uFrame.MVVM.IJSonSerializable
     {
@@ -233,7 +233,7 @@ namespace Welravia
     }
 
     /// <summary>
-    /// ViewModel Command Class for the ConvenienceDebugUIViewModel
+    /// Command class of the ConvenienceDebugUIView
     /// </summary>
     public struct LoadGameDataCommand : uFrame.MVVM.IJSonSerializable
     {

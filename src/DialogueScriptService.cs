@@ -11,7 +11,7 @@ using PixelCrushers.DialogueSystem;
 namespace Welravia
 {
     /// <summary>
-    /// Handles DialogueScriptView script functions
+    /// Handles the script functions that dialogues call
     /// </summary>
     public class DialogueScriptService : DialogueScriptServiceBase
     {
@@ -87,7 +87,7 @@ namespace Welravia
     }
 
     /// <summary>
-    /// ViewModel Command Class for the DialogueScriptViewModel
+    /// Command class of the DialogueScriptService
     /// </summary>
     public struct OpenTutorialCommand : uFrame.MVVM.IJSonSerializable
     {

@@ -11,7 +11,7 @@ using uFrame.MVVM.EventInterfaces;
 namespace Welravia
 {
     /// <summary>
-    /// Base class for <see cref="DialogueScriptViewModel"/> service.
+    /// Base class for the <see cref="DialogueScriptService"/> service.
     /// </summary>
     public class DialogueScriptServiceBase : uFrame.Kernel.SystemServiceMonoBehavior
     {
@@ -20,7 +20,7 @@ namespace Welravia
 
         public override void Setup()
         {
-            // Keep the base call; the derived service's setup relies on it.
+            // Keep the base call.
             base.Setup();
         }
     }

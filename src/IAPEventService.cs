@@ -11,7 +11,7 @@ using UniRx;
 namespace Welravia
 {
     /// <summary>
-    /// Handles IAPEventView script functions
+    /// Handles the hidden (IAP) quest events
     /// </summary>
     public class IAPEventService : IAPEventServiceBase
     {

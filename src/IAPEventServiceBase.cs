@@ -11,7 +11,7 @@ using uFrame.MVVM.EventInterfaces;
 namespace Welravia
 {
     /// <summary>
-    /// Base class for <see cref="IAPEventViewModel"/> service.
+    /// Base class for the <see cref="IAPEventService"/> service.
     /// </summary>
     public class IAPEventServiceBase : uFrame.Kernel.SystemServiceMonoBehavior
     {

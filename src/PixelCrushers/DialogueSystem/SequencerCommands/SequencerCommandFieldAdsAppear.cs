@@ -16,7 +16,7 @@ namespace PixelCrushers.DialogueSystem.SequencerCommands
             // yields 0 and GetParameter(0) is asked for a missing one.
             string posName = GetParameter(random.Next(0, Parameters.Length));
 
-            // Stop waits until the appear coroutine finishes.
+            // Stop runs once the appear coroutine finishes.
             yield return StartCoroutine(MMHelper.Instance.Appear(ObjectType.Item, "FieldAds",
                                         ObjectType.Position, posName, false, 1));
             Stop();
